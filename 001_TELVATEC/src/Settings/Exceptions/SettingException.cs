@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+
+namespace TELVATEC.Settings.Exceptions
+{
+	/// <summary>
+	/// Fehler, die beim zugriff auf die Einstellungsdateien auftreten.
+	/// </summary>
+    [ComVisible(false)]
+	public class SettingException : Exception
+	{
+		/// <summary>
+		/// Initialisiert eine neue Instanz der <see cref="SettingException"/> Klasse.
+		/// </summary>
+		public SettingException()
+		{}
+
+		/// <summary>
+		/// Initialisiert eine neue Instanz der <see cref="SettingException"/> Klasse.
+		/// </summary>
+		/// <param name="message">Das Message Feld mit dem Text, für die Meldung.</param>
+		public SettingException(string message) : base(message)
+		{}
+
+		/// <summary>
+		/// Initialisiert eine neue Instanz der <see cref="SettingException"/> Klasse mit serialisierten Daten.
+		/// </summary>
+		/// <param name="info">Das Objekt, dass die serialisierten Objekt Daten enthält.</param>
+		/// <param name="context">Der kontextuelle StreamingContext.</param>
+		/// <exception cref="ArgumentNullException"><paramref name="info"/> ist <see langword="null"/>.</exception>
+		/// <exception cref="SerializationException">Der Klassenname ist <see langword="null"/> oder die <see cref="Exception.HResult"/> ist 0.</exception>
+		public SettingException(SerializationInfo info, StreamingContext context) : base(info, context)
+		{}
+
+		/// <summary>
+		/// Initialisiert eine neue Instanz der <see cref="SettingException"/> Klasse, mit einer angegebenen Fehlermeldung und einer Referenz auf die innere Ausnahme, die diese Ausnahme ausgelöst hat.
+		/// </summary>
+		/// <param name="message">Anzuzeigende Meldung.</param>
+		/// <param name="innerException">Die Ausnahme, die die aktuelle Ausnahme ausgelöst hat, oder ein Nullverweis, wenn keine innere Ausnahme angegeben wurde.</param>
+		public SettingException(string message, Exception innerException) : base(message, innerException)
+		{}
+	}
+}

@@ -1,0 +1,118 @@
+using System.Diagnostics;
+using System.Management;
+using System.IO.Ports;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.Office.Interop.Excel;
+using Microsoft.Office.Tools.Excel;
+using Microsoft.VisualStudio.Tools.Applications.Runtime;
+
+
+
+namespace FendeLin
+{
+    public partial class TELVATECReportRibbon : Microsoft.Office.Tools.Ribbon.RibbonBase
+    {
+        private void btnStartHeaderDataForm_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            StartFrmHeaderData();
+        }
+
+        private void editBoxEnterValue_TextChanged(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            if (editBoxEnterValue.Text != "")
+            {
+                string teststelle = editBoxEnterValue.Text;
+                // Entering "12.5" passes "00000000 12.5" on.
+                string tmp = string.Format("00000000 {0}", teststelle); //Seriennummer und Prüfer Default, da über Config auch ausgefüllt werden kann
+                ucSerialPorts_DataReceived(0, tmp, teststelle, "00000000");             
+                // If clearing raises this event again, the empty-text check makes that pass do
+                // nothing.
+                editBoxEnterValue.Text = "";
+            }
+        }
+
+        private void checkBoxSaveTestplanCopy_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            boolSaveTestPlanCopy = checkBoxSaveTestplanCopy.Checked;
+            ApplicationSettings.checkBoxSaveTestplanCopy = checkBoxSaveTestplanCopy.Checked; //Immer speichern, da Benutzer die Box immer geändert haben könnte zb durch Importierte Settings 
+            ApplicationSettings.Save();
+        }
+
+        private void btnChangeSaveTesPlanPath_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            folderBrowserDialogSave.SelectedPath = strSaveTestPlanCopyPath;
+            folderBrowserDialogSave.Description = rm.GetString("DescriptionFolderBrowseDlg");
+            if (folderBrowserDialogSave.ShowDialog() == DialogResult.OK)
+            {
+                strSaveTestPlanCopyPath = folderBrowserDialogSave.SelectedPath;
+                ApplicationSettings.SaveTestPlanCopyPath = strSaveTestPlanCopyPath;
+                ApplicationSettings.Save();
+            }
+        }
+
+        private void galleryLanguage_ButtonClick(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            // The gallery button's Id is used as the language key, so each Id must be a value
+            // SetLanguage accepts.
+            strLanguage = e.Control.Id;
+            ApplicationSettings.Language = e.Control.Id;
+            ApplicationSettings.Save();
+            SetLanguage(strLanguage);
+        }
+
+        private void buttonAddFileToSheet_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            // A negative demo status blocks loading files.
+            if (intDemoStatus >= 0)
+            {
+                // Keep the current reader choice so it can be put back after the dialog closes.
+                bool boolBackupFlag = boolUseProjectFileReader;
+                boolUseProjectFileReader = true;                   
+                openFileDialogICP.FileName = ApplicationSettings.LastManuellFileOpen;
+                openFileDialogICP.InitialDirectory = ApplicationSettings.LastManualInfraConvertDir;
+                openFileDialogICP.Filter = rm.GetString("OpenFileDialogICPLoadFileFilterICP");
+                openFileDialogICP.FilterIndex = ApplicationSettings.LastManuellFileFilterIndex; 
+                // With a single selection, FileNames holds exactly one path.
+                openFileDialogICP.Multiselect = false;
+                if (openFileDialogICP.ShowDialog() == DialogResult.OK)
+                {                  
+                    LoadFile(openFileDialogICP.FileNames, true);
+                }
+                // Restores the reader flag whether the dialog was confirmed or cancelled, so
+                // forcing the project file reader affects only this manual load.
+                boolUseProjectFileReader = boolBackupFlag;
+                // Runs on cancel too, so the dialog's last file name and filter are remembered
+                // either way.
+                ApplicationSettings.LastManuellFileOpen = openFileDialogICP.FileName;
+                ApplicationSettings.LastManuellFileFilterIndex = openFileDialogICP.FilterIndex;
+                // FileName stays empty when nothing was ever chosen, and GetDirectoryName throws
+                // on an empty string, so the last folder is kept then.
+                if (!string.IsNullOrEmpty(openFileDialogICP.FileName))
+                {
+                    ApplicationSettings.LastManualInfraConvertDir = System.IO.Path.GetDirectoryName(openFileDialogICP.FileName);
+                }
+                ApplicationSettings.Save();
+            }
+            else
+            {
+                ShowMsgDemoStatus();
+
+            }
+        }
+        
+        private void buttonHelpInfo_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            Process.Start(rm.GetString("URLButtonHelpInfo"));
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
