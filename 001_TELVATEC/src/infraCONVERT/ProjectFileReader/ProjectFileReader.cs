@@ -694,6 +694,18 @@ namespace TELVATEC.infraCONVERT.ProjectFileReader
 
             return text;
         }
+
+        /// <summary>
+        /// Reads a point as three doubles x, y, z.
+        /// </summary>
+        public static Point3D ReadPoint3D(BinaryReader reader)
+        {
+            Point3D point;
+            point.x = reader.ReadDouble();
+            point.y = reader.ReadDouble();
+            point.z = reader.ReadDouble();
+            return point;
+        }
         #endregion
     }
 }
