@@ -4,8 +4,6 @@ using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.Office.Interop.Excel;
-using Microsoft.Office.Tools.Excel;
-using Microsoft.VisualStudio.Tools.Applications.Runtime;
 
 
 

@@ -11,8 +11,6 @@ namespace FendeLin
     using System.Windows.Forms;
     using Excel = Microsoft.Office.Interop.Excel;
     using TELVATEC.infraCONVERT.ProjectFileReader;
-    using Microsoft.Office.Tools.Excel;
-    using Microsoft.Office.Tools.Excel.Extensions;
     using Microsoft.Office.Tools.Ribbon;
     using Microsoft.Office.Interop.Excel;
     using Microsoft.Win32;
