@@ -37,6 +37,79 @@ namespace FendeLin
             ApplicationSettings.Save();
         }
 
+        private void checkBoxUsePRFFileReader_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            boolUseProjectFileReader = checkBoxUsePRFFileReader.Checked;
+            ApplicationSettings.checkBoxUsePRFFileReader = checkBoxUsePRFFileReader.Checked;
+            ApplicationSettings.Save();
+        }
+
+        private void checkBoxDisplayValues_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            if (checkBoxDisplayValues.Checked && frmDisplaValues == null)
+            {
+                frmDisplaValues = new FormDisplayValues();
+            }
+            ApplicationSettings.DisplayValues = checkBoxDisplayValues.Checked;
+            ApplicationSettings.Save();
+        }
+
+        private void dropDownComPort_SelectionChanged(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            strSerialPortName = dropDownComPort.Items[dropDownComPort.SelectedItemIndex].Label;
+            ApplicationSettings.SerialPortIndex = dropDownComPort.SelectedItemIndex;
+            ApplicationSettings.SerialPortName = strSerialPortName;
+            ApplicationSettings.Save();
+        }
+
+        /// <summary>
+        /// Starts the acquisition into the data table at the first row that awaits a value, or
+        /// stops it; the check box is cleared again at the end of data.
+        /// </summary>
+        private void checkBoxDataAcquisitionActive_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            if (intDemoStatus >= 0)
+            {
+                if (checkBoxDataAcquisitionActive.Checked)
+                {
+                    try
+                    {
+                        worksheetDatentabelle = (Worksheet)Globals.ThisAddIn.Application.ActiveWorkbook.Worksheets["Datentabelle"];
+                    }
+                    catch
+                    {
+                        checkBoxDataAcquisitionActive.Checked = false;
+                        MessageBox.Show("Keine Datentabelle vorhanden!", "TELVATECReportAddIn");
+                        return;
+                    }
+                    worksheetDataIn = worksheetDatentabelle;
+                    LoadMeasuringEquipmentList(strMeasuringEquipmentList);
+
+                    intRowNextValue = 8;
+                    while ((object)worksheetDataIn.Cells[intRowNextValue, 1].Value2 != null && (object)worksheetDataIn.Cells[intRowNextValue, 10].Value2 != null)
+                    {
+                        intRowNextValue++;
+                    }
+                    MarkCell(worksheetDatentabelle, intRowNextValue, 3, 1);
+
+                    ucSerialPorts.ComPortName = strSerialPortName;
+                    ucSerialPorts.OpenPort();
+                    ShowHideDisplayValues(true);
+                }
+                else
+                {
+                    ucSerialPorts.ClosePort();
+                    ShowHideDisplayValues(false);
+                    MarkCell(worksheetDatentabelle, intRowNextValue, 3, 0);
+                }
+            }
+            else
+            {
+                checkBoxDataAcquisitionActive.Checked = false;
+                ShowMsgDemoStatus();
+            }
+        }
+
         private void btnChangeSaveTesPlanPath_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
             folderBrowserDialogSave.SelectedPath = strSaveTestPlanCopyPath;

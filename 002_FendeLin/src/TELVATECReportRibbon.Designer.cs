@@ -124,6 +124,7 @@ namespace FendeLin
             // checkBoxUsePRFFileReader
             // 
             this.checkBoxUsePRFFileReader.Name = "checkBoxUsePRFFileReader";
+            this.checkBoxUsePRFFileReader.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.checkBoxUsePRFFileReader_Click);
             // 
             // boxChangeSaveTesPlan
             // 
@@ -151,16 +152,19 @@ namespace FendeLin
             // 
             this.dropDownComPort.Label = "Schnittstelle";
             this.dropDownComPort.Name = "dropDownComPort";
+            this.dropDownComPort.SelectionChanged += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.dropDownComPort_SelectionChanged);
             // 
             // checkBoxDataAcquisitionActive
             // 
             this.checkBoxDataAcquisitionActive.Label = "Erfassung aktiv";
             this.checkBoxDataAcquisitionActive.Name = "checkBoxDataAcquisitionActive";
+            this.checkBoxDataAcquisitionActive.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.checkBoxDataAcquisitionActive_Click);
             // 
             // checkBoxDisplayValues
             // 
             this.checkBoxDisplayValues.Label = "Messwerte anzeigen";
             this.checkBoxDisplayValues.Name = "checkBoxDisplayValues";
+            this.checkBoxDisplayValues.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.checkBoxDisplayValues_Click);
             // 
             // editBoxEnterValue
             // 

@@ -87,6 +87,7 @@ namespace FendeLin {
 			InitializeComponent();
 			InitPanel();
 			this.Controls.Add(ucFTDIDirekt);
+			ucFTDIDirekt.DataReceived += ucFTDIDirekt_DataReceived;
 			// Own handlers are added first, so every event has a target and the bare Invoke calls
 			// never meet a null delegate.
 			DataReceived += UserControlMain_DataReceived;

@@ -197,6 +197,10 @@ namespace FendeLin {
 		}
 
 		public void WriteDataToPort(string strDataToWrite) {
+			if (!string.IsNullOrEmpty(strDataToWrite) && serialPortIn.IsOpen) {
+				serialPortIn.Write(strDataToWrite);
+			}
+			Invalidate();
 		}
 		
 		private InputData ConvertInputData(string strInputData) {
@@ -523,11 +527,34 @@ namespace FendeLin {
 			timerAutoSend.Interval = intAutoSendDely;
 		}
 
+		/// <summary>
+		/// Opens the port with the panel's values; a negative value when it cannot be opened.
+		/// </summary>
 		public int OpenPort() {
-			return 0;
+			int intReturn = 0;
+			try {
+				serialPortIn.PortName = strComPort;
+				serialPortIn.BaudRate = intBaudRate;
+				serialPortIn.Parity = _Parity;
+				serialPortIn.DataBits = intDataBits;
+				serialPortIn.StopBits = _StopBits;
+				serialPortIn.Handshake = _Handshake;
+				serialPortIn.RtsEnable = boolRTSEnable;
+				serialPortIn.DtrEnable = boolDTREnable;
+				serialPortIn.Open();
+			} catch (Exception ex) {
+				LogFileClass.Instance.WriteToFile(string.Format("OpenPort {0} - {1}", strComPort, ex.Message));
+				intReturn = -1;
+			}
+			Invalidate();
+			return intReturn;
 		}
 
 		public void ClosePort() {
+			if (serialPortIn.IsOpen) {
+				serialPortIn.Close();
+			}
+			Invalidate();
 		}
 
 		/// <summary>
@@ -539,29 +566,29 @@ namespace FendeLin {
 		}
 
 		public int ParityIndex {
-			get { return 0; }
-			set { }
+			get { return comboBoxParity.SelectedIndex; }
+			set { comboBoxParity.SelectedIndex = value; }
 		}
 
 		public int HandshakeIndex {
-			get { return 0; }
-			set { }
+			get { return comboBoxHandshake.SelectedIndex; }
+			set { comboBoxHandshake.SelectedIndex = value; }
 		}
 
 		public int BaudIndex {
-			get { return 0; }
-			set { }
+			get { return comboBoxBaudrate.SelectedIndex; }
+			set { comboBoxBaudrate.SelectedIndex = value; }
 		}
 
 		public int StopBitIndex {
-			get { return 0; }
-			set { }
+			get { return comboBoxStopBits.SelectedIndex; }
+			set { comboBoxStopBits.SelectedIndex = value; }
 		}
 
 
 		public int DatabitIndex {
-			get { return 0; }
-			set { }
+			get { return comboBoxDataBits.SelectedIndex; }
+			set { comboBoxDataBits.SelectedIndex = value; }
 		}
 		public int PortIndex {
 			get { return comboBoxComPorts.SelectedIndex; }
@@ -592,8 +619,8 @@ namespace FendeLin {
 		}
 
 		public bool DTR {
-			get { return false; }
-			set { }
+			get { return checkBoxDTR.Checked; }
+			set { checkBoxDTR.Checked = value; }
 		}
 
 		public bool Polling {

@@ -191,10 +191,17 @@ namespace Microsoft.Office.Interop.Excel
 			}
 		}
 
-		/// <summary>The text as displayed.</summary>
+		/// <summary>The text as displayed; a date as the short date of the current culture.</summary>
 		public string Text
 		{
-			get { return xlCell.HasFormula ? Convert.ToString(xlCell.Value, CultureInfo.CurrentCulture) : xlCell.GetFormattedString(); }
+			get
+			{
+				if (xlCell.HasFormula)
+					return Convert.ToString(xlCell.Value, CultureInfo.CurrentCulture);
+				if (xlCell.DataType == XLDataType.DateTime)
+					return xlCell.GetDateTime().ToShortDateString();
+				return xlCell.GetFormattedString();
+			}
 		}
 
 		public Interior Interior
