@@ -104,6 +104,12 @@ namespace Tests
             form.DialogResult = DialogResult.OK;
         }
 
+        /// <summary>Clicks the dialog's accept button, such as a file dialog's Open.</summary>
+        public static void Accept(Form form)
+        {
+            form.AcceptButton.PerformClick();
+        }
+
         public static void Cancel(Form form)
         {
             form.DialogResult = DialogResult.Cancel;

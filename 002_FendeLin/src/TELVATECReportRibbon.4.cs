@@ -172,6 +172,109 @@ namespace FendeLin
             }
         }
         
+        private void buttonLoadFile_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            if (intDemoStatus >= 0)
+            {
+                openFileDialogICP.FileName = ApplicationSettings.LastManuellFileOpen;
+                openFileDialogICP.InitialDirectory = ApplicationSettings.LastManualInfraConvertDir;
+                openFileDialogICP.Filter = rm.GetString("OpenFileDialogICPLoadFileFilterICP");
+                openFileDialogICP.FilterIndex = ApplicationSettings.LastManuellFileFilterIndex;
+                openFileDialogICP.Multiselect = false;
+                if (openFileDialogICP.ShowDialog() == DialogResult.OK)
+                {
+                    // A new data table, read with the user's reader choice.
+                    LoadFile(openFileDialogICP.FileNames, false);
+                }
+            }
+            else
+            {
+                ShowMsgDemoStatus();
+            }
+        }
+
+        private void btnSaveTestPlan_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            if (intDemoStatus >= 0)
+            {
+                Workbook objWorkbook = Globals.ThisAddIn.Application.ActiveWorkbook;
+                objWorkbook.Save();
+                if (boolSaveTestPlanCopy)
+                {
+                    if (System.IO.Directory.Exists(strSaveTestPlanCopyPath))
+                    {
+                        objWorkbook.SaveCopyAs(strSaveTestPlanCopyPath + @"\" + objWorkbook.Name);
+                    }
+                    else
+                    {
+                        MessageBox.Show(string.Format("Der Ordner {0} existiert nicht.", strSaveTestPlanCopyPath), "TELVATECReportAddIn");
+                    }
+                }
+            }
+            else
+            {
+                ShowMsgDemoStatus();
+            }
+        }
+
+        private void btnStartInfraConvert_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            if (intDemoStatus >= 0)
+            {
+                if (System.IO.File.Exists(strInfraConvertFile))
+                {
+                    Process.Start(strInfraConvertFile);
+                }
+                else
+                {
+                    MessageBox.Show("Der Konverter wurde nicht gefunden.", "TELVATECReportAddIn");
+                }
+            }
+            else
+            {
+                ShowMsgDemoStatus();
+            }
+        }
+
+        /// <summary>
+        /// Opens the report list in the program for its file type and reads it again once that
+        /// program has ended.
+        /// </summary>
+        private void btnEditReportList_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            if (intDemoStatus >= 0)
+            {
+                using (Process objProcess = Process.Start(strReportListName))
+                {
+                    if (objProcess != null)
+                    {
+                        objProcess.WaitForExit();
+                    }
+                }
+                ReadReportList();
+            }
+            else
+            {
+                ShowMsgDemoStatus();
+            }
+        }
+
+        private void btnUnlock_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
+        {
+            string strKey = Microsoft.VisualBasic.Interaction.InputBox("Registrierschlüssel:", "TELVATECReportAddIn", ApplicationSettings.RegistrationKey);
+            CheckLicens LicenseCheck = new CheckLicens();
+            if (LicenseCheck.CheckLicense(strKey) == 1)
+            {
+                ApplicationSettings.RegistrationKey = strKey;
+                ApplicationSettings.Save();
+                intDemoStatus = 0;
+            }
+            else
+            {
+                MessageBox.Show("Der Registrierschlüssel ist nicht gültig.", "TELVATECReportAddIn");
+            }
+        }
+
         private void buttonHelpInfo_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
             Process.Start(rm.GetString("URLButtonHelpInfo"));

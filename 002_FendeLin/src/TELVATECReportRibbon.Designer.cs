@@ -108,18 +108,22 @@ namespace FendeLin
             // buttonLoadFile
             // 
             this.buttonLoadFile.Name = "buttonLoadFile";
+            this.buttonLoadFile.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.buttonLoadFile_Click);
             // 
             // btnSaveTestPlan
             // 
             this.btnSaveTestPlan.Name = "btnSaveTestPlan";
+            this.btnSaveTestPlan.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnSaveTestPlan_Click);
             // 
             // btnStartInfraConvert
             // 
             this.btnStartInfraConvert.Name = "btnStartInfraConvert";
+            this.btnStartInfraConvert.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnStartInfraConvert_Click);
             // 
             // btnEditReportList
             // 
             this.btnEditReportList.Name = "btnEditReportList";
+            this.btnEditReportList.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnEditReportList_Click);
             // 
             // checkBoxUsePRFFileReader
             // 
@@ -135,6 +139,7 @@ namespace FendeLin
             // btnUnlock
             // 
             this.btnUnlock.Name = "btnUnlock";
+            this.btnUnlock.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.btnUnlock_Click);
             this.btnUnlock.Visible = false;
             // 
             // buttonHelpInfo
