@@ -31,6 +31,7 @@ namespace Tests
         public void StartReadsSpecialSettingsCustomerLayoutAndCreatesFiles()
         {
             string reportList = AddIn.Write(".txt", "// Kommentar\nBericht A\nBericht B\n");
+            Directory.CreateDirectory(AddIn.DataPath);
             string setFile = AddIn.DataPath + "/FendeLin.set";
             byte[] set = new byte[1024];
             set[3] = 200;
