@@ -87,13 +87,13 @@ namespace FendeLin {
 			InitializeComponent();
 			InitPanel();
 			this.Controls.Add(ucFTDIDirekt);
-			ucFTDIDirekt.DataReceived += ucFTDIDirekt_DataReceived;
 			// Own handlers are added first, so every event has a target and the bare Invoke calls
 			// never meet a null delegate.
 			DataReceived += UserControlMain_DataReceived;
 			PollNextTransmitter += UserControlSerialPorts_PollNextTransmitter;
 			CheckDataReceived += UserControlSerialPorts_CheckDataReceived;
 			ShowSmily += UserControlSerialPorts_ShowSmily;
+			ucFTDIDirekt.DataReceived += ucFTDIDirekt_DataReceived;
 		}
 
 		/// <summary>
