@@ -109,21 +109,22 @@ namespace Tests
         [Fact]
         public void SettingControlsAreRemembered()
         {
+            AddIn.ResetSettings();
             TELVATECReportRibbon ribbon = AddIn.Start(true);
             ribbon.dropDownComPort.PerformSelect(3);
             Assert.Equal("COM3", ribbon.strSerialPortName);
-            bool display = !ribbon.checkBoxDisplayValues.Checked;
-            ribbon.checkBoxDisplayValues.PerformClick();
-            bool reader = !ribbon.checkBoxUsePRFFileReader.Checked;
-            ribbon.checkBoxUsePRFFileReader.PerformClick();
-            Assert.Equal(reader, ribbon.boolUseProjectFileReader);
-
             ribbon = AddIn.Start(true);
             Assert.Equal(3, ribbon.dropDownComPort.SelectedItemIndex);
             Assert.Equal("COM3", ribbon.strSerialPortName);
-            Assert.Equal(display, ribbon.checkBoxDisplayValues.Checked);
-            Assert.Equal(display, ribbon.frmDisplaValues != null);
-            Assert.Equal(reader, ribbon.boolUseProjectFileReader);
+
+            ribbon.checkBoxDisplayValues.PerformClick();
+            ribbon = AddIn.Start(true);
+            Assert.True(ribbon.checkBoxDisplayValues.Checked);
+            Assert.NotNull(ribbon.frmDisplaValues);
+
+            ribbon.checkBoxUsePRFFileReader.PerformClick();
+            Assert.True(ribbon.boolUseProjectFileReader);
+            Assert.True(AddIn.Start(true).boolUseProjectFileReader);
         }
     }
 }

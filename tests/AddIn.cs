@@ -19,10 +19,12 @@ namespace Tests
 
         /// <summary>
         /// A new workbook, the add-in and its ribbon; licensed sets the demo status the check
-        /// would set for an accepted key, before Load.
+        /// would set for an accepted key, before Load. The settings are read from their store
+        /// again, as a new Excel session would.
         /// </summary>
         public static TELVATECReportRibbon Start(bool licensed, string specialSettings = "", Excel.Application application = null)
         {
+            FendeLin.Properties.Settings.Default.Reload();
             if (application == null)
             {
                 application = new Excel.Application();
@@ -36,6 +38,18 @@ namespace Tests
                 ribbon.intDemoStatus = 0;
             ribbon.PerformLoad();
             return ribbon;
+        }
+
+        /// <summary>
+        /// Stores the defaults of the settings, as on a machine where the add-in never ran. Mono's
+        /// Reset does not save, and saves a value reset to its default only once it is set.
+        /// </summary>
+        public static void ResetSettings()
+        {
+            FendeLin.Properties.Settings.Default.Reset();
+            foreach (System.Configuration.SettingsPropertyValue value in FendeLin.Properties.Settings.Default.PropertyValues)
+                value.PropertyValue = value.PropertyValue;
+            FendeLin.Properties.Settings.Default.Save();
         }
 
         public static string Temp(string extension)

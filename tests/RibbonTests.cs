@@ -173,6 +173,7 @@ namespace Tests
         [Fact]
         public void SaveCopyCheckBoxAndFolderAreStored()
         {
+            AddIn.ResetSettings();
             TELVATECReportRibbon ribbon = AddIn.Start(true);
             bool before = ribbon.checkBoxSaveTestplanCopy.Checked;
             ribbon.checkBoxSaveTestplanCopy.PerformClick();

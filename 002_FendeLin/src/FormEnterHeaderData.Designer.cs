@@ -37,11 +37,11 @@ namespace FendeLin
             for (int intIndex = 0; intIndex < 15; intIndex++)
             {
                 this.arLabels[intIndex] = new System.Windows.Forms.Label();
-                this.arLabels[intIndex].Location = new System.Drawing.Point(12 + intIndex / 5 * 260, 15 + intIndex % 5 * 30);
-                this.arLabels[intIndex].Size = new System.Drawing.Size(110, 20);
+                this.arLabels[intIndex].Location = new System.Drawing.Point(12 + intIndex / 5 * 290, 15 + intIndex % 5 * 30);
+                this.arLabels[intIndex].Size = new System.Drawing.Size(135, 20);
                 this.arLabels[intIndex].Name = string.Format("labelHeader{0}", intIndex + 1);
                 this.arTextBoxes[intIndex] = new System.Windows.Forms.TextBox();
-                this.arTextBoxes[intIndex].Location = new System.Drawing.Point(125 + intIndex / 5 * 260, 12 + intIndex % 5 * 30);
+                this.arTextBoxes[intIndex].Location = new System.Drawing.Point(150 + intIndex / 5 * 290, 12 + intIndex % 5 * 30);
                 this.arTextBoxes[intIndex].Size = new System.Drawing.Size(130, 20);
                 this.arTextBoxes[intIndex].Name = string.Format("textBoxHeader{0}", intIndex + 1);
                 this.arTextBoxes[intIndex].TabIndex = intIndex;
@@ -52,7 +52,7 @@ namespace FendeLin
             // buttonOK
             // 
             this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.buttonOK.Location = new System.Drawing.Point(582, 170);
+            this.buttonOK.Location = new System.Drawing.Point(704, 170);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(75, 23);
             this.buttonOK.TabIndex = 15;
@@ -61,7 +61,7 @@ namespace FendeLin
             // buttonCancel
             // 
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonCancel.Location = new System.Drawing.Point(663, 170);
+            this.buttonCancel.Location = new System.Drawing.Point(785, 170);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 23);
             this.buttonCancel.TabIndex = 16;
@@ -71,7 +71,7 @@ namespace FendeLin
             // 
             this.AcceptButton = this.buttonOK;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(750, 205);
+            this.ClientSize = new System.Drawing.Size(872, 205);
             this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.buttonCancel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
