@@ -175,10 +175,9 @@ namespace Tests
         {
             AddIn.ResetSettings();
             TELVATECReportRibbon ribbon = AddIn.Start(true);
-            bool before = ribbon.checkBoxSaveTestplanCopy.Checked;
             ribbon.checkBoxSaveTestplanCopy.PerformClick();
-            Assert.Equal(!before, ribbon.boolSaveTestPlanCopy);
-            Assert.Equal(!before, AddIn.Start(true).checkBoxSaveTestplanCopy.Checked);
+            Assert.True(ribbon.boolSaveTestPlanCopy);
+            Assert.True(AddIn.Start(true).checkBoxSaveTestplanCopy.Checked);
 
             string folder = Path.GetTempPath().TrimEnd('/');
             ribbon.strSaveTestPlanCopyPath = folder;
