@@ -71,11 +71,17 @@ namespace Tests
         [Fact]
         public void OlderVersionsAndBadFiles()
         {
-            ProjectFileReader reader = new ProjectFileReader();
-            reader.Open(new IcpFile(4).Counts(1, 1).Feature(1, 0, "5", "5", 0, 0).Save());
+            // Nothing of a file read before is reported for an older one.
+            ProjectFileReader reader = OpenSample();
+            reader.SearchFeaturesWithNoCADEntities();
+            string old4 = new IcpFile(4).Counts(1, 1).Feature(1, 0, "5", "5", 0, 0).Save();
+            reader.Open(old4);
+            Assert.Equal(old4, reader.FileName);
             Assert.Null(reader.Header);
             Assert.Null(reader.DrawingFrameData);
             Assert.Equal("", reader.GraphicFileName);
+            Assert.Equal(0.0, reader.LastUsedStampIndex);
+            Assert.Null(reader.GetResultFeatureByIndex(0));
             IQSFeature old = reader.GetFeatureByIndex(0);
             Assert.Equal(0u, old.FeatureTypeId);
             Assert.True(old.HasCadElements);
@@ -94,7 +100,12 @@ namespace Tests
 
             Assert.Throws<FileNotFoundException>(() => reader.Open(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".icp")));
             Assert.Throws<InvalidDataException>(() => reader.Open(new IcpFile(10).Save(".txt")));
-            Assert.Throws<EndOfStreamException>(() => reader.Open(new IcpFile(10).Header("x").Frame(true).Counts(1, 5).Feature(1, 0, "5", "5", 0, 0).Save()));
+            // A file that ends early is let go, and nothing of it stays.
+            string cut = new IcpFile(10).Header("x").Frame(true).Counts(1, 5).Feature(1, 0, "5", "5", 0, 0).Save();
+            Assert.Throws<EndOfStreamException>(() => reader.Open(cut));
+            Assert.Equal(0, reader.FeatureCount);
+            Assert.Null(reader.Header);
+            new FileStream(cut, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]

@@ -370,11 +370,11 @@ namespace TELVATEC.Settings
 			// Path and access are checked before the already-open test, so an invalid path reports
 			// its own error even when a document is loaded.
 			ValidatePath(path, access);
-			this.access = access;
 			string filename = GetFileName(path, access);
 
 			if (doc != null)
 				throw new Exceptions.FileOpenException(Exceptions.OpenError.AllReadyOpen);
+			this.access = access;
 
 			doc = new XmlDocument();
 			// Without a resolver, external DTDs and entities referenced by the file are not

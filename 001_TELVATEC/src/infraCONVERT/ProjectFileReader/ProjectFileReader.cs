@@ -175,96 +175,118 @@ namespace TELVATEC.infraCONVERT.ProjectFileReader
             BinaryReader reader = new BinaryReader(fileStream);
 
 
-            // Stored as an unsigned 32-bit value and cast to int.
-            fileVersion = (int)reader.ReadUInt32();
-            fileNameDrawing = ReadString(reader);
-
-
-            if (fileVersion >= 10)
+            try
             {
-                // In version 10 and later, the demo flag comes before the hash.
-                demoFlag = reader.ReadBoolean();
-            }
-            if (fileVersion >= 7)
-            {
-                fileHash = ReadString(reader);
-            }
+                // Stored as an unsigned 32-bit value and cast to int.
+                fileVersion = (int)reader.ReadUInt32();
+                fileNameDrawing = ReadString(reader);
 
 
-            if (fileVersion >= 9)
-            {
-
-                // Read only to advance the stream past this field; the value is discarded.
-                double dummyV; // Versionsnummer, wurde in End Version 4.1.x.y aufgegeben!
-                dummyV = reader.ReadDouble();
-            }
-
-            if (fileVersion >= 5)
-            {
-                // Header and frame data read their own part of the stream, so they must be given
-                // the same reader and version at this position.
-                header = new QSHeader(reader, fileVersion);
-            }
-
-            if (fileVersion >= 6)
-            {
-                drawingFrameData = new QSDrawingFrameData(reader, fileVersion);
-            }
-
-
-            if (fileVersion >= 10)
-            {
-
-                graphicFileName = ReadString(reader);
-            }
-
-            // Files before version 2 store no last-used id; it is derived from the feature count
-            // further down.
-            if (fileVersion >= 2)
-            {
-                lastUsedFeatureId = (int)reader.ReadUInt32();
-            }
-
-
-            if (fileVersion >= 8)
-            {
-                lastUsedStampIndex = (double)reader.ReadDouble();
-            }
-
-            featureCount = (int)reader.ReadUInt32();
-
-            // For versions below 2, the last-used id ends equal to the count. For example, 5
-            // features give id 5.
-            int tmpId = 0;
-            for (int i = 0; i < featureCount; i++)
-            {
-                if (fileVersion < 2)
+                if (fileVersion >= 10)
                 {
-                    tmpId++;
+                    // In version 10 and later, the demo flag comes before the hash.
+                    demoFlag = reader.ReadBoolean();
                 }
-                QSFeature feature = new QSFeature(reader, fileVersion);
-                features.Add(feature);
-                if (fileVersion < 2)
+                if (fileVersion >= 7)
                 {
-                    lastUsedFeatureId = tmpId;
+                    fileHash = ReadString(reader);
                 }
+
+
+                if (fileVersion >= 9)
+                {
+
+                    // Read only to advance the stream past this field; the value is discarded.
+                    double dummyV; // Versionsnummer, wurde in End Version 4.1.x.y aufgegeben!
+                    dummyV = reader.ReadDouble();
+                }
+
+                if (fileVersion >= 5)
+                {
+                    // Header and frame data read their own part of the stream, so they must be given
+                    // the same reader and version at this position.
+                    header = new QSHeader(reader, fileVersion);
+                }
+
+                if (fileVersion >= 6)
+                {
+                    drawingFrameData = new QSDrawingFrameData(reader, fileVersion);
+                }
+
+
+                if (fileVersion >= 10)
+                {
+
+                    graphicFileName = ReadString(reader);
+                }
+
+                // Files before version 2 store no last-used id; it is derived from the feature count
+                // further down.
+                if (fileVersion >= 2)
+                {
+                    lastUsedFeatureId = (int)reader.ReadUInt32();
+                }
+
+
+                if (fileVersion >= 8)
+                {
+                    lastUsedStampIndex = (double)reader.ReadDouble();
+                }
+
+                featureCount = (int)reader.ReadUInt32();
+
+                // For versions below 2, the last-used id ends equal to the count. For example, 5
+                // features give id 5.
+                int tmpId = 0;
+                for (int i = 0; i < featureCount; i++)
+                {
+                    if (fileVersion < 2)
+                    {
+                        tmpId++;
+                    }
+                    QSFeature feature = new QSFeature(reader, fileVersion);
+                    features.Add(feature);
+                    if (fileVersion < 2)
+                    {
+                        lastUsedFeatureId = tmpId;
+                    }
+                }
+                this.fileName = fileName;
             }
-
-
-            // Closing the reader also closes the underlying stream; disposing the stream again
-            // afterwards has no further effect.
-            reader.Close();
-            fileStream.Dispose();
+            catch
+            {
+                // A file that ends early or cannot be parsed leaves nothing of itself behind.
+                Close();
+                throw;
+            }
+            finally
+            {
+                // Closing the reader also closes the underlying stream; disposing the stream again
+                // afterwards has no further effect.
+                reader.Close();
+                fileStream.Dispose();
+            }
         }
 
         /// <summary>
-        /// Clears only the features and the count. Header, frame data, version, file names and the
-        /// last search results keep their values until the next Open overwrites them.
+        /// Clears the features, the search results and all values read from the file, so nothing of
+        /// it is reported for the next file.
         /// </summary>
         public void Close()
         {
             features.Clear();
             featureCount = 0;
+            searchResults.Clear();
+            fileVersion = 0;
+            fileHash = null;
+            lastUsedFeatureId = 0;
+            lastUsedStampIndex = 0;
+            fileName = "";
+            fileNameDrawing = "";
+            header = null;
+            drawingFrameData = null;
+            graphicFileName = "";
+            demoFlag = false;
         }
 
         /// <summary>
