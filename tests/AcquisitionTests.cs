@@ -65,17 +65,21 @@ namespace Tests
             Assert.Equal("i.O.", AddIn.Cell(sheet, 9, 10));
             Assert.Equal("Nein", AddIn.Cell(sheet, 9, 15));
 
+            // A sender not in the list is dropped; its row stays the target.
             device.Receive("C9999999 +1.0\r");
             Assert.Equal("", AddIn.Cell(sheet, 10, 10));
-            Assert.Equal(11, ribbon.intRowNextValue);
+            Assert.Equal(10, ribbon.intRowNextValue);
+            Assert.Equal("65535", Fill(sheet, 10));
 
             // Manual entry is the next value of the manual gauge.
             ribbon.editBoxEnterValue.PerformTextChanged("14.5");
-            Assert.Equal("14.5", AddIn.Cell(sheet, 11, 10));
-            Assert.Equal("HE", AddIn.Cell(sheet, 11, 12));
+            Assert.Equal("14.5", AddIn.Cell(sheet, 10, 10));
+            Assert.Equal("HE", AddIn.Cell(sheet, 10, 12));
             Assert.Equal("", ribbon.editBoxEnterValue.Text);
-            Assert.Equal("2", AddIn.Cell(sheet, 11, 9));
+            Assert.Equal("2", AddIn.Cell(sheet, 10, 9));
             Assert.True(ribbon.frmDisplaValues.Controls["pictureBoxSmilyRed"].Visible);
+            device.Receive("A0121000 +12.5\r");
+            Assert.Equal("12.5", AddIn.Cell(sheet, 11, 10));
 
             var shown = AddIn.Answer(() => device.Receive("A0121000 +1.0\r"), AddIn.Ok);
             Assert.Single(shown);

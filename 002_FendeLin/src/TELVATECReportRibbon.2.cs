@@ -20,7 +20,7 @@ namespace FendeLin
             String strMsgError = "";
             string strValue;
             int i;
-            Workbook mBook;
+            Workbook mBook = null;
             
             // The list is emptied before the read, so after a failure it keeps only the rows read
             // before the error.
@@ -77,14 +77,19 @@ namespace FendeLin
                     arMeasuringEquipment.Add(structMEInfos);
                     i += 1;
                 }
-
-                // This line is skipped when a read throws.
-                mBook.Close(Type.Missing, Type.Missing, Type.Missing);
             }
             catch (Exception ex)
             {
                 strMsgError += ": " + ex.Message;
                 System.Windows.Forms.MessageBox.Show(strMsgError);
+            }
+            finally
+            {
+                // The list is closed after a failed read as well.
+                if (mBook != null)
+                {
+                    mBook.Close(Type.Missing, Type.Missing, Type.Missing);
+                }
             }
         } // LoadMeasuringEquipmentList
     } // TELVATECReportRibbon

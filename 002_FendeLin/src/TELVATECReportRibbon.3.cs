@@ -16,8 +16,8 @@ namespace FendeLin
         {
             if (worksheetDatentabelle != null)
             {
-                // Any failure, including one partway through the write-back, is swallowed, so some
-                // cells may already hold new values with no message shown.
+                // Any failure, including one partway through the write-back, is shown; cells
+                // written before it keep their new values.
                 try
                 {
                         FormEnterHeaderData frmHeadData = new FormEnterHeaderData();
@@ -86,8 +86,9 @@ namespace FendeLin
 
                         }
                 }
-                catch
-                { 
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(string.Format("Die Kopfdaten konnten nicht übernommen werden.\r\n{0}", ex.Message), "TELVATECReportAddIn");
                 }
             }
 

@@ -438,7 +438,7 @@ namespace FendeLin
                     }
 
                     // The value is written only when the sender's ID matches a known gauge;
-                    // otherwise the row still advances below with column 10 left untouched.
+                    // otherwise the reading is dropped and the row stays the target.
                     worksheetDataIn.Cells[intRowNextValue, 10] = strData;
 
                     if (frmDisplaValues != null)
@@ -475,16 +475,16 @@ namespace FendeLin
                     worksheetDataIn.Cells[intRowNextValue, 13] = arMeasuringEquipment[intIndex].strTypeTool;
                     worksheetDataIn.Cells[intRowNextValue, 14] = arMeasuringEquipment[intIndex].dtCalibratedUntil.ToShortDateString();
                     worksheetDataIn.Cells[intRowNextValue, 15] = arMeasuringEquipment[intIndex].strCalibrated;
+
+                    // Unmarks the current row in column 3, advances, then marks the next one; the
+                    // order keeps exactly one row marked as the target.
+                    MarkCell(this.worksheetDatentabelle, intRowNextValue, 3, 0);
+
+                    // Advances only when a gauge matched, so an unknown sender consumes no row.
+                    this.intRowNextValue = this.intRowNextValue + 1;
+
+                    MarkCell(this.worksheetDatentabelle, intRowNextValue, 3, 1);
                 }
-
-                // Unmarks the current row in column 3, advances, then marks the next one; the
-                // order keeps exactly one row marked as the target.
-                MarkCell(this.worksheetDatentabelle, intRowNextValue, 3, 0);
-
-                // Advances even when no gauge matched, so an unknown sender consumes a row.
-                this.intRowNextValue = this.intRowNextValue + 1;
-
-                MarkCell(this.worksheetDatentabelle, intRowNextValue, 3, 1);
             }
             else
             {

@@ -454,13 +454,13 @@ namespace FendeLin {
 		}
 
 		private void UserControlSerialPorts_Paint(object sender, PaintEventArgs e) {
-			e.Graphics.DrawEllipse(new System.Drawing.Pen(System.Drawing.Color.White), 9, 9, 22, 22);
+			e.Graphics.DrawEllipse(System.Drawing.Pens.White, 9, 9, 22, 22);
 			if (!serialPortIn.IsOpen) {
 				//Port is closed
-				e.Graphics.FillEllipse(new System.Drawing.SolidBrush(System.Drawing.Color.Red), 10, 10, 20, 20);
+				e.Graphics.FillEllipse(System.Drawing.Brushes.Red, 10, 10, 20, 20);
 			} else {
 				//Port is open
-				e.Graphics.FillEllipse(new System.Drawing.SolidBrush(System.Drawing.Color.LightGreen), 10, 10, 20, 20);
+				e.Graphics.FillEllipse(System.Drawing.Brushes.LightGreen, 10, 10, 20, 20);
 			}
 
 		}
