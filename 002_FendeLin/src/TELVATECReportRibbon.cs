@@ -342,6 +342,9 @@ namespace FendeLin
 						LogFileClass.Instance.WriteToFile("OpenSubKey ERROR Sybkey not found!");
                     }
                 }
+                if (regTELVATECPruefung != null)
+                    regTELVATECPruefung.Close();
+                regLocalMachine.Close();
                 this.CreatePathAndFiles();
 
                 // Overwrites any demo prefix set above, since this runs for any status of 0 or
