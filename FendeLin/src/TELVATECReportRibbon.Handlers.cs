@@ -20,10 +20,10 @@ namespace FendeLin
         {
             if (editBoxEnterValue.Text != "")
             {
-                string teststelle = editBoxEnterValue.Text;
+                string strValue = editBoxEnterValue.Text;
                 // Entering "12.5" passes "00000000 12.5" on.
-                string tmp = string.Format("00000000 {0}", teststelle); //Seriennummer und Prüfer Default, da über Config auch ausgefüllt werden kann
-                ucSerialPorts_DataReceived(0, tmp, teststelle, "00000000");             
+                string strReceivedData = string.Format("00000000 {0}", strValue); //Seriennummer und Prüfer Default, da über Config auch ausgefüllt werden kann
+                ucSerialPorts_DataReceived(0, strReceivedData, strValue, "00000000");             
                 // If clearing raises this event again, the empty-text check makes that pass do
                 // nothing.
                 editBoxEnterValue.Text = "";

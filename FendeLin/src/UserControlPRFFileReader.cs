@@ -63,7 +63,7 @@ namespace FendeLin
         }
 
         /// <summary>
-        /// return the feature at the indexed position or the default value wenn the index doesnÂ´t exists
+        /// return the feature at the indexed position or the default value wenn the index doesn't exists
         /// </summary>
         /// <param name="intIndex"></param>
         /// <returns></returns>
@@ -131,10 +131,10 @@ namespace FendeLin
             {
                 string strTemp = "";
 
-                FeatureTypeText objFeatureTypeList = new FeatureTypeText();
+                FeatureTypeText objFeatureTypeText = new FeatureTypeText();
                 // The fallback text is copied here, so IDNotFoundText must be set before reading;
                 // changing it later does not touch rows already read.
-                objFeatureTypeList.IDNotFoundText = strIDNotFound;
+                objFeatureTypeText.IDNotFoundText = strIDNotFound;
 
 
                 // A blank line also adds a row, with every text empty and a count of one.
@@ -328,7 +328,7 @@ namespace FendeLin
                         // reading goes on.
                         try
                         {
-                            structRow.strFeatureTypeText = objFeatureTypeList.GetFeatureTypeText(uint.Parse(structRow.strFeatureTypeID));
+                            structRow.strFeatureTypeText = objFeatureTypeText.GetFeatureTypeText(uint.Parse(structRow.strFeatureTypeID));
                         }
                         catch (Exception ex)
                         {

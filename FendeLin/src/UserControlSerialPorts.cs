@@ -234,8 +234,8 @@ namespace FendeLin {
 				boolInitRun = true;
 				ClosePort();
 				// Needs a selected entry; empty combo text makes int.Parse throw.
-				intBaudRate = int.Parse((string)comboBoxBaudrate.Text);
-				intDataBits = int.Parse((string)comboBoxDataBits.Text);
+				intBaudRate = int.Parse(comboBoxBaudrate.Text);
+				intDataBits = int.Parse(comboBoxDataBits.Text);
 				// Reverse of the DataToPanel mapping: index 0 gives StopBits.One and index 1 gives
 				// Two.
 				_StopBits = (StopBits)(comboBoxStopBits.SelectedIndex + 1);

@@ -56,9 +56,9 @@ namespace FendeLin {
 			//Read and post new data
 			try {
 				if (serialPortIn.BytesToRead > 0) {
-					numBytes = (serialPortIn).Read(charInBuffer, 0, 200);
+					numBytes = serialPortIn.Read(charInBuffer, 0, 200);
 					//Add to buffer
-					strInputBufferPortIn += (new string(charInBuffer, 0, numBytes));
+					strInputBufferPortIn += new string(charInBuffer, 0, numBytes);
 				}
 			} catch {
 				// After a read error the buffer is unchanged, and lines already in it are still
@@ -98,12 +98,12 @@ namespace FendeLin {
 							DataReceived.Invoke(intSerialPortIndex, strInputBufferPortIn.Substring(0, intCrPosition + 1), tempData.strData, tempData.strID);
 						}
 
-						System.Globalization.CultureInfo clsCultureInfoGer = new System.Globalization.CultureInfo("en-US");
+						System.Globalization.CultureInfo clsCultureInfoUS = new System.Globalization.CultureInfo("en-US");
 
 						// en-US with NumberStyles.Float takes a leading sign and only a dot as
 						// decimal point: "+12.5" is numeric, "+12,5" is not, and null data never
 						// is.
-						bool boolIsNumeric = double.TryParse((string)tempData.strData, System.Globalization.NumberStyles.Float, clsCultureInfoGer, out dblDataTemp);
+						bool boolIsNumeric = double.TryParse(tempData.strData, System.Globalization.NumberStyles.Float, clsCultureInfoUS, out dblDataTemp);
 						//Jump to after LF
 						if (strInputBufferPortIn.Length > (intCrPosition + 1)) {
 							if (strInputBufferPortIn[intCrPosition + 1] == '\n') {

@@ -197,8 +197,7 @@ namespace TELVATEC.infraCONVERT.ProjectFileReader
                 {
 
                     // Read only to advance the stream past this field; the value is discarded.
-                    double dummyV; // Versionsnummer, wurde in End Version 4.1.x.y aufgegeben!
-                    dummyV = reader.ReadDouble();
+                    reader.ReadDouble(); // Versionsnummer, wurde in End Version 4.1.x.y aufgegeben!
                 }
 
                 if (fileVersion >= 5)
@@ -230,7 +229,7 @@ namespace TELVATEC.infraCONVERT.ProjectFileReader
 
                 if (fileVersion >= 8)
                 {
-                    lastUsedStampIndex = (double)reader.ReadDouble();
+                    lastUsedStampIndex = reader.ReadDouble();
                 }
 
                 featureCount = (int)reader.ReadUInt32();
@@ -427,28 +426,28 @@ namespace TELVATEC.infraCONVERT.ProjectFileReader
             // of words regardless of order.
             Array.Sort(searchWords);
 
-            string otexttext;            
-            string[] ocurrentTextWords;
+            string orgTxt;            
+            string[] orgTxtWords;
             foreach (IQSFeature feature in features)
             {                
-                otexttext = feature.TextOriginal;
-                otexttext = otexttext.Replace(",", ".");
-                if (otexttext.CompareTo(txt) == 0)
+                orgTxt = feature.TextOriginal;
+                orgTxt = orgTxt.Replace(",", ".");
+                if (orgTxt.CompareTo(txt) == 0)
                 {                    
                     tempFeatures.Add(feature);
                 }
                 else
                 {
                     // Sortieren der Features.Oberflächentext zwecks Vergleich
-                    ocurrentTextWords = otexttext.Split(new char[] { ' ' });
-                    Array.Sort(ocurrentTextWords);                                        
+                    orgTxtWords = orgTxt.Split(new char[] { ' ' });
+                    Array.Sort(orgTxtWords);                                        
                                                             
-                    if (ocurrentTextWords.Length == searchWords.Length)
+                    if (orgTxtWords.Length == searchWords.Length)
                     {
                         int iEqualWordsCounter = 0;
-                        for (int jSearchWordsCounter = 0; jSearchWordsCounter < ocurrentTextWords.Length; jSearchWordsCounter++)
+                        for (int jSearchWordsCounter = 0; jSearchWordsCounter < orgTxtWords.Length; jSearchWordsCounter++)
                         {
-                            if (ocurrentTextWords[jSearchWordsCounter].CompareTo(searchWords[jSearchWordsCounter]) != 0)
+                            if (orgTxtWords[jSearchWordsCounter].CompareTo(searchWords[jSearchWordsCounter]) != 0)
                             {
                                 break;
                             }
@@ -457,7 +456,7 @@ namespace TELVATEC.infraCONVERT.ProjectFileReader
                                 iEqualWordsCounter++;
                             }
                         }
-                        if(iEqualWordsCounter == ocurrentTextWords.Length)
+                        if(iEqualWordsCounter == orgTxtWords.Length)
                         {
                             tempFeatures.Add(feature);
                         }
@@ -666,11 +665,7 @@ namespace TELVATEC.infraCONVERT.ProjectFileReader
 		/// </summary>
 		public IQSFeature GetFeatureByIndex(int index)
 		{
-			IQSFeature foundFeature = null;
-
-			foundFeature = features[index];
-
-			return foundFeature;
+			return features[index];
 		}
 
         #region helpers
