@@ -201,7 +201,7 @@ namespace FendeLin
             // 
             this.Name = "TELVATECReportRibbon";
             this.Tabs.Add(this.tabTELVATEC);
-            this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.Ribbon1_Load);
+            this.Load += new Microsoft.Office.Tools.Ribbon.RibbonUIEventHandler(this.TELVATECReportRibbon_Load);
         }
 
         #endregion

@@ -12,7 +12,7 @@ namespace FendeLin
         /// <summary>
         /// Rebuilds arMeasuringEquipment from the first worksheet of strFile, starting at row 2,
         /// until the first row whose column A shows empty text. An empty strFile falls back to the
-        /// list under CommonApplicationData.
+        /// list in the data folder.
         /// </summary>
         private void LoadMeasuringEquipmentList(String strFile)
         {
@@ -34,7 +34,7 @@ namespace FendeLin
                 //Status Parameter der Prüfeinrichtung aus der Excel Tabelle lesen (0)
                 if (strFile == "")
                 {
-                    strFile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\TELVATEC GmbH\TELVATECExcelReport\ListeMesswerkzeuge.xlsx";
+                    strFile = strDataPath + @"\ListeMesswerkzeuge.xlsx";
                 }
 
                 // The third argument opens the workbook read-only.

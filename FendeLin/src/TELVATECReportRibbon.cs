@@ -152,7 +152,7 @@ namespace FendeLin
 			}
 		}
 
-        private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
+        private void TELVATECReportRibbon_Load(object sender, RibbonUIEventArgs e)
         {
 			LogFileClass.Instance.WriteToFile("Ribbon load.");
 

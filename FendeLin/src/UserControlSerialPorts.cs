@@ -89,7 +89,7 @@ namespace FendeLin {
 			this.Controls.Add(ucFTDIDirekt);
 			// Own handlers are added first, so every event has a target and the bare Invoke calls
 			// never meet a null delegate.
-			DataReceived += UserControlMain_DataReceived;
+			DataReceived += UserControlSerialPorts_DataReceived;
 			PollNextTransmitter += UserControlSerialPorts_PollNextTransmitter;
 			CheckDataReceived += UserControlSerialPorts_CheckDataReceived;
 			ShowSmily += UserControlSerialPorts_ShowSmily;

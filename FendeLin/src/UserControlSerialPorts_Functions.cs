@@ -42,7 +42,7 @@ namespace FendeLin {
 			}
 		}
 
-		private void UserControlMain_DataReceived(int intSerialPortIndex, string strReceivedData, string strData, string strID) {
+		private void UserControlSerialPorts_DataReceived(int intSerialPortIndex, string strReceivedData, string strData, string strID) {
 		}
 
 		private void UserControlSerialPorts_Load(object sender, System.EventArgs e) {
